@@ -82,14 +82,31 @@ public class playerPrefManager : MonoBehaviour {
 		
 	}
 	
-	public void UpdateArrays() {
-		
+	public void UpdateArrays() {				//read the saved prefs-values back into the arrays
+		foreach (prefArray ar in prefList) {
+			foreach (pref pr in ar.prefs) {
+				switch(ar.valueType) {
+					case prefArray.valueTypes.integer:
+						pr.Int = PlayerPrefs.GetInt(pr.name + "_" + ar.name);
+						break;
+					case prefArray.valueTypes.floatingPoint:
+						pr.Float = PlayerPrefs.GetFloat(pr.name + "_" + ar.name);
+						break;
+					case prefArray.valueTypes.textString:
+						pr._String = PlayerPrefs.GetString(pr.name + "_" + ar.name);
+						break;
+				}
+			}
+		}
 	}
 	
 	void Start() {							//call ResetArrays at start, plus call UpdateArrays too
 		
 		ResetArrays();
 		UpdateArrays();
+		if (autoRefreshArrays) {
+			StartCoroutine("refreshArrayLoop");
+		}
 	}
 	
 	/// <summary>
