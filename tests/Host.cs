@@ -9,13 +9,13 @@ using Xunit;
 /// Gives each test its own copy of saves.xml and clean progress prefs, then loads the level as the example does.
 /// </summary>
 public static class Host {
-	public static Level Level(int number) {
+	public static Level Load(int number) {
 		string data = Directory.CreateTempSubdirectory("saves").FullName;
 		File.Copy(System.AppContext.BaseDirectory + "saves.xml", data + "/saves.xml");
 		Application.dataPath = data;
 		PlayerPrefs.SetInt("demoUnlockedLevels", 0);
 		PlayerPrefs.SetInt("demoUnlockedTutorials", 0);
 		PlayerPrefs.SetInt("unlockEndgame", 0);
-		return global::Level.Load(number);
+		return Level.Load(number);
 	}
 }

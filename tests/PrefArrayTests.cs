@@ -4,9 +4,9 @@ using Xunit;
 public class PrefArrayTests {
 	[Fact]
 	public void SavedValuesWinEditorValuesAreSavedAndArraysRefresh() {
-		Host.Level(1);
+		Host.Load(1);
 		PlayerPrefs.SetInt("run_keys", 9);
-		playerPrefManager manager = global::Level.Make("Prefs", null, Vector3.zero).AddComponent<playerPrefManager>();
+		playerPrefManager manager = Level.Make("Prefs", null, Vector3.zero).AddComponent<playerPrefManager>();
 		manager.autoRefreshArrays = true;
 		prefArray keys = new prefArray();
 		keys.name = "keys";
@@ -18,12 +18,12 @@ public class PrefArrayTests {
 		manager.prefList = new prefArray[] {keys};
 		Assert.Same(manager, playerPrefManager.instance);
 
-		global::Level.Run(0.1f);
+		Level.Run(0.1f);
 		Assert.Equal(5, PlayerPrefs.GetInt("jump_keys"));
 		Assert.Equal(9, keys.prefs[1].Int);
 
 		PlayerPrefs.SetInt("jump_keys", 11);
-		global::Level.Run(5f);
+		Level.Run(5f);
 		Assert.Equal(11, keys.prefs[0].Int);
 
 		Application.LoadLevel(2);

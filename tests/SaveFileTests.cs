@@ -4,7 +4,7 @@ using Xunit;
 public class SaveFileTests {
 	[Fact]
 	public void SavesEachLevelAndPieceAndSumsThem() {
-		Host.Level(3);
+		Host.Load(3);
 		xmlWriter saves = xmlWriter.instance;
 		Assert.Same(saves, xmlWriter.instance);
 		saves.SetHighScore(3, 12000);
