@@ -82,7 +82,7 @@ public class playerPrefManager : MonoBehaviour {
 		
 	}
 	
-	public void UpdateArrays() {				//read the saved prefs-values back into the arrays
+	public void UpdateArrays() {
 		foreach (prefArray ar in prefList) {
 			foreach (pref pr in ar.prefs) {
 				switch(ar.valueType) {

@@ -29,7 +29,6 @@ namespace UnityEngine {
 		public static Object[] FindObjectsOfType(Type type) {
 			List<Object> found = new List<Object>();
 			foreach (GameObject go in Engine.scene) {
-				if (type.IsInstanceOfType(go)) found.Add(go);
 				foreach (Component c in go.components) if (type.IsInstanceOfType(c)) found.Add(c);
 			}
 			Object[] typed = (Object[])Array.CreateInstance(type, found.Count);
