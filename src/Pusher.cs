@@ -124,7 +124,6 @@ if (player.shiftDirection != direction && !deactive && !player.aManager.climbing
 		player.transform.eulerAngles = new Vector3(0,0,270);
 		break;
 	}
-}
 
 // A push in the air disables the pump until the player lands, so it cannot push again mid-fall.
 if (!player.gTrig.isGrounded) {
@@ -132,6 +131,7 @@ if (!player.gTrig.isGrounded) {
 }
 player.leavePos = player.transform.position;
 player.airControl = true;
+}
 
 }
 void Update () {

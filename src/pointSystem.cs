@@ -13,6 +13,7 @@ public class pointSystem : MonoBehaviour {
 	
 	public int currentPoints;
 	public int modifiedCurrentPoints;
+	private float drain;
 	
 	public Color positiveColor = Color.blue;
 	public Color negativeColor = Color.red;
@@ -186,10 +187,11 @@ public class pointSystem : MonoBehaviour {
 		if (currentPoints > 0) {
 			if (!player.doing.dead) {
 				if (!player.doing.won) {
-					// Drain is rounded per frame. At 40 per second and 60 fps each step is
-					// round(0.67) = 1, so the real drain rate depends on frame rate.
-					currentPoints -= Mathf.RoundToInt((Time.deltaTime *
-						subtractionSpeed));	
+					// The fraction of a point left each frame is carried to the next, so the drain is
+					// subtractionSpeed per second at any frame rate.
+					drain += Time.deltaTime * subtractionSpeed;
+					currentPoints -= (int)drain;
+					drain -= (int)drain;
 				}
 			}
 		} else if (currentPoints < 0) {

@@ -66,7 +66,7 @@ public class worldManager : MonoBehaviour {
 		aManager = (animationManager)FindObjectOfType(typeof(animationManager));
 		hud = (HUD)FindObjectOfType(typeof(HUD));
 		
-		background = GameObject.Find("env_bgs").gameObject;
+		background = GameObject.Find("env_bgs");
 		
 		
 		if (background) {

@@ -7,7 +7,10 @@ public class ScoringTests {
 		Level level = Host.Load(15);
 		Level.Run(1f);
 		Assert.Equal(15500, level.points.startingPoints);
-		Assert.Equal(15440, level.points.currentPoints);
+		Assert.Equal(15460, level.points.currentPoints);
+		// 40 a second at 120 fps too, though each frame drains a third of a point.
+		for (int i = 0; i < 120; i++) Engine.Frame(1f / 120);
+		Assert.Equal(15420, level.points.currentPoints);
 
 		level.points.AddPoints(-40, false);
 		level.points.AddDirectnessPoints(-1000);

@@ -36,4 +36,15 @@ public class WorldTests {
 		Assert.False(light);
 		Assert.False(decoration);
 	}
+
+	[Fact]
+	public void ASceneWithoutBackgroundsStillStarts() {
+		Level level = Host.Load(92);
+		Object.Destroy(GameObject.Find("env_bgs"));
+		Level.Run(0.1f);
+		Assert.Equal(2, PlayerPrefs.GetInt("demoUnlockedTutorials"));
+		level.Touch(level.manager.CParent.FindChild("Coin"), "OnTriggerEnter");
+		Level.Run(0.1f);
+		Assert.Equal(1, level.manager.collectedCoins);
+	}
 }
