@@ -102,7 +102,7 @@ if (topRightNode) {
 
 // Assumes a BoxCollider on this object; the call throws if it is missing.
 BoxCollider col;
-col = (BoxCollider)gameObject.GetComponent<BoxCollider>();
+col = gameObject.GetComponent<BoxCollider>();
 col.size = new Vector3(0.138f,0.138f,0.138f);
 
 }

@@ -26,7 +26,6 @@ rendAssist.AddComponent<skinnedRenderQueuer>();
 
 
 
-Transform modelTrans = anim.transform;
 MeshRenderer[] modelRends = GetComponentsInChildren<MeshRenderer>();
 foreach (MeshRenderer modelRend in modelRends) {
 	modelRend.gameObject.AddComponent<renderQueuer>();

@@ -62,8 +62,6 @@ if (player.shiftDirection != direction && !deactive && !player.aManager.climbing
 	player.doing.pusherFalling = true;
 	// Gravity is reset to 9.8 on every push.
 	player.gravity = 9.8f;
-	bool hit = false ;
-	bool hit2 = false ;
 	print ("pushed");
 	// A grounded player is first lifted 0.5 away from the current floor so the new gravity does
 	// not pin them in place.
