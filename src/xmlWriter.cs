@@ -76,16 +76,14 @@ public class xmlWriter : MonoBehaviour {
 		}
 		// Expects a node named level plus the number, e.g. saves/points/level15. A missing node or
 		// non-numeric text throws.
-		int points = System.Convert.ToInt32(saves.SelectSingleNode("saves/points/level" + level.ToString()).InnerText);
-		return points;
+		return System.Convert.ToInt32(saves.SelectSingleNode("saves/points/level" + level.ToString()).InnerText);
 	}
 	
 	public int GetBestTime(int level) {
 		if (saves == null) {
 			updateXML();
 		}
-		int time = System.Convert.ToInt32(saves.SelectSingleNode("saves/times/level" + level.ToString()).InnerText);
-		return time;	
+		return System.Convert.ToInt32(saves.SelectSingleNode("saves/times/level" + level.ToString()).InnerText);
 	}
 	
 	public int GetAllCoins() {
@@ -104,24 +102,21 @@ public class xmlWriter : MonoBehaviour {
 		if (saves == null) {
 			updateXML();
 		}
-		int coins = System.Convert.ToInt32(saves.SelectSingleNode("saves/coins/level" + level.ToString()).InnerText);
-		return coins;	
+		return System.Convert.ToInt32(saves.SelectSingleNode("saves/coins/level" + level.ToString()).InnerText);
 	}
 	
 	public int getSetting(string setting) {
 		if (saves == null) {
 			updateXML();
 		}
-		int settingInt = System.Convert.ToInt32(saves.SelectSingleNode("saves/savedSettings/" + setting).InnerText);
-		return settingInt;	
+		return System.Convert.ToInt32(saves.SelectSingleNode("saves/savedSettings/" + setting).InnerText);
 	}
 	
 	public int getPiece(string piece) {
 		if (saves == null) {
 			updateXML();
 		}
-		int pieceInt = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/" + piece).InnerText);
-		return pieceInt;	
+		return System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/" + piece).InnerText);
 	}
 	
 	public int getAllPieces() {
@@ -137,8 +132,7 @@ public class xmlWriter : MonoBehaviour {
 		int pieceInt7 = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/arctic").InnerText);
 		int pieceInt8 = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/subterrane").InnerText);	
 		// Each piece is stored as 0 or 1, so the sum is the count of unlocked pieces, 0 to 8.
-		int allPieces = pieceInt1 + pieceInt2 + pieceInt3 + pieceInt4 + pieceInt5 + pieceInt6 + pieceInt7 + pieceInt8;
-		return allPieces;
+		return pieceInt1 + pieceInt2 + pieceInt3 + pieceInt4 + pieceInt5 + pieceInt6 + pieceInt7 + pieceInt8;
 	}
 	
 	
