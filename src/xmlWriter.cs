@@ -123,16 +123,16 @@ public class xmlWriter : MonoBehaviour {
 		if (saves == null) {
 			updateXML();
 		}
-		int pieceInt1 = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/field").InnerText);
-		int pieceInt2 = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/mountains").InnerText);
-		int pieceInt3 = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/desert").InnerText);
-		int pieceInt4 = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/savanna").InnerText);
-		int pieceInt5 = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/jungle").InnerText);
-		int pieceInt6 = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/aquatic").InnerText);
-		int pieceInt7 = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/arctic").InnerText);
-		int pieceInt8 = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/subterrane").InnerText);	
+		int fieldPiece = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/field").InnerText);
+		int mountainsPiece = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/mountains").InnerText);
+		int desertPiece = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/desert").InnerText);
+		int savannaPiece = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/savanna").InnerText);
+		int junglePiece = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/jungle").InnerText);
+		int aquaticPiece = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/aquatic").InnerText);
+		int arcticPiece = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/arctic").InnerText);
+		int subterranePiece = System.Convert.ToInt32(saves.SelectSingleNode("saves/pieces/subterrane").InnerText);	
 		// Each piece is stored as 0 or 1, so the sum is the count of unlocked pieces, 0 to 8.
-		return pieceInt1 + pieceInt2 + pieceInt3 + pieceInt4 + pieceInt5 + pieceInt6 + pieceInt7 + pieceInt8;
+		return fieldPiece + mountainsPiece + desertPiece + savannaPiece + junglePiece + aquaticPiece + arcticPiece + subterranePiece;
 	}
 	
 	
@@ -161,20 +161,20 @@ public class xmlWriter : MonoBehaviour {
 		saves.Save(Application.dataPath + "/saves.xml");
 	}
 	
-	public void SetSetting(string settings, int amount) {
+	public void SetSetting(string setting, int amount) {
 		if (saves == null) {
 			updateXML();
 		}
-		saves.SelectSingleNode("saves/savedSettings/" + settings).InnerText = amount.ToString();
+		saves.SelectSingleNode("saves/savedSettings/" + setting).InnerText = amount.ToString();
 		saves.Save(Application.dataPath + "/saves.xml");
 	}
 	
-	public void setPiece(string piece, bool Value) {
+	public void setPiece(string piece, bool value) {
 		if (saves == null) {
 			updateXML();
 		}
 		// Pieces are stored as "1" or "0" so that getAllPieces can add them up.
-		if (Value) {
+		if (value) {
 			saves.SelectSingleNode("saves/pieces/" + piece).InnerText = "1";
 		} else {
 			saves.SelectSingleNode("saves/pieces/" + piece).InnerText = "0";
