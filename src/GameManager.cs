@@ -31,8 +31,8 @@ public class GameManager : MonoBehaviour {
 		
 		// Settings 0 to 4 map from fastest to beautiful; any other value leaves the current
 		// quality level unchanged.
-		int q = xmlWriter.instance.getSetting("qualityLevel");
-		switch(q){
+		int quality = xmlWriter.instance.getSetting("qualityLevel");
+		switch(quality){
 			case 0:
 				QualitySettings.currentLevel = QualityLevel.Fastest;
 				break;

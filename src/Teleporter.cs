@@ -138,8 +138,8 @@ void teleport (Vector3 position, int shiftDirection) {
 	// z is forced to zero, the play plane.
 	player.transform.position = new Vector3(position.x, position.y, 0);
 	player.shiftDirection = shiftDirection;
-Cam camera = (Cam)FindObjectOfType(typeof(Cam));
+Cam cam = (Cam)FindObjectOfType(typeof(Cam));
 // The camera is snapped to the new position rather than following across.
-camera.resetPos();
+cam.resetPos();
 }
 }

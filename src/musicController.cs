@@ -71,8 +71,8 @@ public class musicController : MonoBehaviour {
 	void Update () {
 		// Both lookups run each frame and are used without a null check, so each scene needs a
 		// PlayerController and a Cam.
-		PlayerController p = (PlayerController)FindObjectOfType(typeof(PlayerController));
-		Cam c = (Cam)FindObjectOfType(typeof(Cam));
+		PlayerController player = (PlayerController)FindObjectOfType(typeof(PlayerController));
+		Cam cam = (Cam)FindObjectOfType(typeof(Cam));
 		
 		
 		if(controlAudio){
@@ -96,7 +96,7 @@ public class musicController : MonoBehaviour {
 		
 		// The camera stopping before the level ends counts as a loss; playedOnce lets the clip
 		// start only once.
-		if(!c.move && !p.Gate.endLevel){
+		if(!cam.move && !player.Gate.endLevel){
 			bgMusicSource.clip = clips.lose;
 			bgMusicSource.loop = false;
 		
@@ -107,8 +107,8 @@ public class musicController : MonoBehaviour {
 			}
 		}
 		
-		if(p.Gate.endLevel && !p.Gate.finalGate){
-			if(p.Gate.normalGate || p.Gate.computerGate){
+		if(player.Gate.endLevel && !player.Gate.finalGate){
+			if(player.Gate.normalGate || player.Gate.computerGate){
 				bgMusicSource.clip = clips.win;
 			}else{
 				StartCoroutine("winClip");
@@ -124,7 +124,7 @@ public class musicController : MonoBehaviour {
 			}
 		}
 		
-		if(c.move && !p.Gate.endLevel){
+		if(cam.move && !player.Gate.endLevel){
 			bgMusicSource.loop = true;
 		}
 		

@@ -86,20 +86,20 @@ public class pointSystem : MonoBehaviour {
 		AddTotalPoints(currentPoints, "Points Earned: ");
 		AddTotalPoints(directnessPoints, "Direct Path Bonus: ");
 		PlainText("Directness Bonus: " + directnessPoints.ToString());
-		float f = 1;
+		float multiplier = 1;
 		switch(manager.collectedCoins) {
 			
 			case 1:
-				f = 1.2f;
+				multiplier = 1.2f;
 				break;
 			case 2:
-				f = 1.4f;
+				multiplier = 1.4f;
 				break;
 			case 3 :
-				f = 1.6f;
+				multiplier = 1.6f;
 				break;
 		}
-		totalPoints = Mathf.RoundToInt(totalPoints * f);
+		totalPoints = Mathf.RoundToInt(totalPoints * multiplier);
 		// Clamped so a negative directness bonus can never save a score below zero.
 		if (totalPoints < 0) {
 			totalPoints = 0;
@@ -139,17 +139,17 @@ public class pointSystem : MonoBehaviour {
 		if (!secret) {
 			GameObject particle = (GameObject)Instantiate(textPrefab, startingPos.position, Quaternion.Euler(player.transform.eulerAngles.x, player.transform.eulerAngles.y, player.transform.eulerAngles.z));
 			pointText pText = particle.GetComponent<pointText>();
-			string t = string.Empty;
+			string text = string.Empty;
 			// Zero counts as negative and shows without a "+".
 			if (amount > 0) {
-				t = "+" + amount.ToString();
+				text = "+" + amount.ToString();
 				pText.color = positiveColor;
 			}
 			if (amount <= 0) {
-				t = amount.ToString();
+				text = amount.ToString();
 				pText.color = negativeColor;
 			}
-			pText.text = t;
+			pText.text = text;
 			pText.showUp = true;
 		}
 			

@@ -85,19 +85,19 @@ public class worldManager : MonoBehaviour {
 		}
 		StartCoroutine("startTeleporterAnims");
 		
-		SkinnedMeshRenderer[] objects = (SkinnedMeshRenderer[])FindObjectsOfType(typeof(SkinnedMeshRenderer));
+		SkinnedMeshRenderer[] skinnedRends = (SkinnedMeshRenderer[])FindObjectsOfType(typeof(SkinnedMeshRenderer));
 		// Adds hideUntilShown to every skinned mesh and to every child of an "alpha"-tagged
 		// parent, never twice.
-		foreach (SkinnedMeshRenderer Obj in objects) {
-			if (Obj) {
-				if (!Obj.gameObject.GetComponent<hideUntilShown>()) {
-					Obj.gameObject.AddComponent<hideUntilShown>();
+		foreach (SkinnedMeshRenderer skinnedRend in skinnedRends) {
+			if (skinnedRend) {
+				if (!skinnedRend.gameObject.GetComponent<hideUntilShown>()) {
+					skinnedRend.gameObject.AddComponent<hideUntilShown>();
 				}
 			}
-			if (Obj.transform.parent) {
-				if (Obj.transform.parent.tag == "alpha") {
-					if (!Obj.gameObject.GetComponent<hideUntilShown>()) {
-						Obj.gameObject.AddComponent<hideUntilShown>();
+			if (skinnedRend.transform.parent) {
+				if (skinnedRend.transform.parent.tag == "alpha") {
+					if (!skinnedRend.gameObject.GetComponent<hideUntilShown>()) {
+						skinnedRend.gameObject.AddComponent<hideUntilShown>();
 					}
 				}
 				
@@ -105,20 +105,20 @@ public class worldManager : MonoBehaviour {
 			
 		}
 		
-		MeshRenderer[] objs = (MeshRenderer[])FindObjectsOfType(typeof(MeshRenderer));
-		foreach (MeshRenderer Object in objs) {
-			if (Object) {
+		MeshRenderer[] rends = (MeshRenderer[])FindObjectsOfType(typeof(MeshRenderer));
+		foreach (MeshRenderer rend in rends) {
+			if (rend) {
 				// Platforms tagged "plat" are excluded unless their parent is tagged "alpha".
-				if (Object.gameObject.tag != "plat") {
-					if (!Object.gameObject.GetComponent<hideUntilShown>()) {
-						Object.gameObject.AddComponent<hideUntilShown>();
+				if (rend.gameObject.tag != "plat") {
+					if (!rend.gameObject.GetComponent<hideUntilShown>()) {
+						rend.gameObject.AddComponent<hideUntilShown>();
 					}
 				}
 			}
-			if (Object.transform.parent) {
-				if (Object.transform.parent.tag == "alpha") {
-					if (!Object.gameObject.GetComponent<hideUntilShown>()) {
-						Object.gameObject.AddComponent<hideUntilShown>();
+			if (rend.transform.parent) {
+				if (rend.transform.parent.tag == "alpha") {
+					if (!rend.gameObject.GetComponent<hideUntilShown>()) {
+						rend.gameObject.AddComponent<hideUntilShown>();
 					}
 				}
 
