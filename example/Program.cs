@@ -18,9 +18,9 @@ public static class Program {
 	}
 
 	static void Step(string what, Level level) {
-		PlayerController p = level.player;
+		PlayerController player = level.player;
 		Console.WriteLine(what.PadRight(10) + " coins " + level.manager.collectedCoins + "/" + level.manager.totalCoins + ", winnable " + level.manager.levelWinable
-			+ ", gravity " + p.currentGD + ", position " + p.transform.position + ", points " + level.points.currentPoints);
+			+ ", gravity " + player.currentGD + ", position " + player.transform.position + ", points " + level.points.currentPoints);
 	}
 
 	static void PlayLevel(int number) {
